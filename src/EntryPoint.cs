@@ -59,7 +59,7 @@ namespace Plugin
                 .Enrich.WithProperty("SourceName", SourceName)
                 .Enrich.WithProperty("ReleaseVersion", ReleaseVersion)
                 .Enrich.WithProperty("ReleaseType", ReleaseType)
-                .WriteTo.Http(ElkUrl, batchFormatter: null)
+                .WriteTo.Http(ElkUrl, queueLimitBytes: null, batchFormatter: null)
                 .WriteTo.Sentry(o =>
                 {
                     o.Dsn = SentryDsn;
