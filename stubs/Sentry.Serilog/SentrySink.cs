@@ -21,6 +21,10 @@ namespace Sentry.Serilog
 
         public void Emit(LogEvent logEvent)
         {
+            // Events below both minimum levels are neither rendered nor mapped.
+            if (logEvent.Level < _options.MinimumEventLevel && logEvent.Level < _options.MinimumBreadcrumbLevel)
+                return;
+
             var message = logEvent.RenderMessage();
             var level = ToSentryLevel(logEvent.Level);
 
