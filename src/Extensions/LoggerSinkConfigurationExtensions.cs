@@ -2,7 +2,6 @@ using Plugin.LogEventSinks;
 using Serilog;
 using Serilog.Configuration;
 using System;
-using Serilog.Core;
 
 namespace Plugin.Extensions
 {
@@ -16,7 +15,7 @@ namespace Plugin.Extensions
             IFormatProvider formatProvider = null)
         {
             // Registered at Verbose, so every event reaches Emit and there is no level switch.
-            return loggerConfiguration.Sink(new IikoSink(formatProvider), Serilog.Events.LogEventLevel.Verbose, (LoggingLevelSwitch) null);
+            return loggerConfiguration.Sink(new IikoSink(formatProvider), Serilog.Events.LogEventLevel.Verbose, null);
         }
     }
 }
