@@ -6,7 +6,6 @@ using Resto.Front.Api;
 using Resto.Front.Api.Attributes;
 using Serilog;
 using static Plugin.Consts;
-using ILogger = Serilog.ILogger;
 
 namespace Plugin
 {
